@@ -106,29 +106,27 @@ namespace Backpack.IO
             }
             catch (ArgumentNullException e)
             {
-                // The message has no placeholder, so e.Message is passed as an argument that never
-                // appears in the logged text.
-                Log.Error("Error saving  : Null path ", e.Message);
+                Log.Error("Error saving  : Null path {0}", e.Message);
             }
             catch (PathTooLongException e)
             {
-                Log.Error("Error saving  : Path or filename exceeds maximum length ", e.Message);
+                Log.Error("Error saving  : Path or filename exceeds maximum length {0}", e.Message);
             }
             catch (DirectoryNotFoundException e)
             {
-                Log.Error("Error saving : Directory not found ", e.Message);
+                Log.Error("Error saving : Directory not found {0}", e.Message);
             }
             catch (IOException e)
             {
-                Log.Error("Error saving  : File could not be opened ", e.Message);
+                Log.Error("Error saving  : File could not be opened {0}", e.Message);
             }
             catch (UnauthorizedAccessException e)
             {
-                Log.Error("Error saving  : Unauthorized Access ", e.Message);
+                Log.Error("Error saving  : Unauthorized Access {0}", e.Message);
             }
             catch (ArgumentException e)
             {
-                Log.Error("Error saving  : Invalid path ", e.Message);
+                Log.Error("Error saving  : Invalid path {0}", e.Message);
             }
         }
 
@@ -147,27 +145,27 @@ namespace Backpack.IO
             }
             catch (ArgumentNullException e)
             {
-                Log.Error("Error reading file  : Null path ", e.Message);
+                Log.Error("Error reading file  : Null path {0}", e.Message);
             }
             catch (PathTooLongException e)
             {
-                Log.Error("Error reading file  : Path or filename exceeds maximum length ", e.Message);
+                Log.Error("Error reading file  : Path or filename exceeds maximum length {0}", e.Message);
             }
             catch (DirectoryNotFoundException e)
             {
-                Log.Error("Error reading file : Directory not found ", e.Message);
+                Log.Error("Error reading file : Directory not found {0}", e.Message);
             }
             catch (IOException e)
             {
-                Log.Error("Error reading file  : File could not be opened ", e.Message);
+                Log.Error("Error reading file  : File could not be opened {0}", e.Message);
             }
             catch (UnauthorizedAccessException e)
             {
-                Log.Error("Error reading file  : Unauthorized Access ", e.Message);
+                Log.Error("Error reading file  : Unauthorized Access {0}", e.Message);
             }
             catch (ArgumentException e)
             {
-                Log.Error("Error reading file : Invalid path ", e.Message);
+                Log.Error("Error reading file : Invalid path {0}", e.Message);
             }
             return null;
         }

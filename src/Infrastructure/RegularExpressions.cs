@@ -23,7 +23,7 @@ namespace Backpack.Infrastructure
         /// (?(depth)(?!)) check fails the match unless every inner block is closed. The atomic
         /// group stops backtracking across the alternatives.
         /// </summary>
-        public const string NestedBlockPattern = @"\{{2}(?>\s*[^{}]*\s*|\{{2}(?<depth>)|\}{2}(?<-depth>))*(?(depth)(?!))\}{2}";
+        public const string NestedBlockPattern = @"\{{2}(?>\s*[^{}]+\s*|\{{2}(?<depth>)|\}{2}(?<-depth>))*(?(depth)(?!))\}{2}";
 
         /// <summary>
         ///     Regex pattern for the if block statement.

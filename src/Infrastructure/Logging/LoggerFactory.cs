@@ -52,5 +52,25 @@ namespace Backpack.Infrastructure.Logging
         }
 
         #endregion
+
+        #region " Get* methods"
+
+        /// <summary>
+        ///     Returns the shared base logger.
+        /// </summary>
+        public ILogger Get()
+        {
+            return baseLogger;
+        }
+
+        /// <summary>
+        ///     Returns the NLog logger of the given name.
+        /// </summary>
+        public ILogger Get(string name)
+        {
+            return LoggerNLog.GetLogger(name);
+        }
+
+        #endregion
     }
 }
