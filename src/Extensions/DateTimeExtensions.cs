@@ -227,9 +227,9 @@ namespace Backpack.Extensions
         /// <returns>A string in the format of 'July 12, 2014'.</returns>
         public static string ToMonthDayYear(this DateTime dateTime)
         {
-            // "dd" pads the day, so day 2 prints as "02". "MMMM" takes the month name from the
-            // current culture.
-            return dateTime.ToString("MMMM dd, yyyy");
+            // "d" leaves the day unpadded, so day 2 prints as "2". "MMMM" takes the month name from
+            // the current culture.
+            return dateTime.ToString("MMMM d, yyyy");
         }
     }
 }

@@ -96,10 +96,11 @@ namespace Backpack.Helpers
                 var response = await request.GetResponseAsync();
                 return (HttpWebResponse)response;
             }
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 // Returning the response inside the exception lets the caller read the error
-                // status and body rather than catch.
+                // status and body rather than catch. A failure with no response at all, such as a
+                // refused connection, is rethrown as it is.
                 return (HttpWebResponse)ex.Response;
             }
         }
@@ -133,7 +134,7 @@ namespace Backpack.Helpers
             {
                 return (HttpWebResponse)request.GetResponse();
             }
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 return (HttpWebResponse)ex.Response;
             }

@@ -102,8 +102,10 @@ namespace Backpack.Helpers
             }
 
             var randomSeed = new byte[4];
-            var crypto = new RNGCryptoServiceProvider();
-            crypto.GetBytes(randomSeed);
+            using (var crypto = new RNGCryptoServiceProvider())
+            {
+                crypto.GetBytes(randomSeed);
+            }
 
             // Clearing the top bit keeps the seed a non-negative 31-bit value; four 0xFF bytes
             // give 0x7FFFFFFF.
@@ -129,7 +131,7 @@ namespace Backpack.Helpers
                 }
                 else
                 {
-                    pos = random.Next(0, maxCharSet);
+                    pos = random.Next(0, maxCharSet + 1);
                 }
 
                 nextSet = nextCharSet[pos];

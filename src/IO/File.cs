@@ -23,12 +23,12 @@ namespace Backpack.IO
 
         public static string ReadFromFile(string filePath, Encoding encoding)
         {
-            // The reader is only closed on the success path; if ReadToEnd throws, the stream stays
-            // open until it is finalized.
-            var sr = new StreamReader(filePath, encoding);
-            var content = sr.ReadToEnd();
-            sr.Close();
-            return content;
+            using (var sr = new StreamReader(filePath, encoding))
+            {
+                var content = sr.ReadToEnd();
+                sr.Close();
+                return content;
+            }
         }
 
         public static string SanitizePath(string path, char replaceChar)

@@ -198,9 +198,8 @@ namespace Backpack.Infrastructure
         /// </summary>
         public static string IfElsePattern
         {
-            // [\s\S]* is greedy, so the match runs from the first if block to the last else block
-            // in the text, including everything between them.
-            get { return IfPattern + @"[\s\S]*" + ElsePattern; }
+            // [\s\S]*? is lazy, so each if block pairs with the next else block after it.
+            get { return IfPattern + @"[\s\S]*?" + ElsePattern; }
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Backpack.Tests
             Assert.Equal("Wed, 02 Jul 2014 15:04:05 GMT", date.ToInternational());
             Assert.Equal("2014-07-02T15:04:05", date.ToSortableDateTime());
             Assert.Equal("2014-07-02 15:04:05Z", date.ToUniversalSortableDateTime());
-            Assert.Equal("July 02, 2014", date.ToMonthDayYear());
+            Assert.Equal("July 2, 2014", date.ToMonthDayYear());
 
             CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             Assert.Equal("02.07.2014", date.ToShortDate());

@@ -18,18 +18,25 @@ namespace Backpack.Tests
 
         public LocalServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            Url = $"http://127.0.0.1:{port}/";
+            Url = $"http://127.0.0.1:{FreePort()}/";
             _listener.Prefixes.Add(Url);
             _listener.Start();
             Task.Run(Serve);
         }
 
         public string Url { get; }
+
+        /// <summary>
+        /// A port on 127.0.0.1 that nothing listens on once this returns.
+        /// </summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
 
         private async Task Serve()
         {
@@ -103,6 +110,8 @@ namespace Backpack.Tests
             var missing = HttpClientHelper.ExecuteRequest(_url + "missing");
             Assert.Equal(HttpStatusCode.NotFound, missing.Status);
             Assert.Equal("nope", missing.Result);
+
+            Assert.Throws<WebException>(() => HttpClientHelper.ExecuteRequest($"http://127.0.0.1:{LocalServer.FreePort()}/"));
         }
 
         [Fact]
@@ -115,6 +124,8 @@ namespace Backpack.Tests
             var missing = await HttpClientHelper.ExecuteRequestAsync(_url + "missing");
             Assert.Equal(HttpStatusCode.NotFound, missing.Status);
             Assert.Equal("nope", missing.Result);
+
+            await Assert.ThrowsAsync<WebException>(() => HttpClientHelper.ExecuteRequestAsync($"http://127.0.0.1:{LocalServer.FreePort()}/"));
         }
 
         [Fact]
@@ -165,6 +176,7 @@ namespace Backpack.Tests
             Assert.Equal(10, text.Where(char.IsAsciiDigit).Distinct().Count());
             Assert.Equal(10, text.Where(char.IsAsciiLetterLower).Distinct().Count());
             Assert.Equal(10, text.Where(char.IsAsciiLetterUpper).Distinct().Count());
+            Assert.Contains(Enumerable.Range(0, 100), _ => char.IsAsciiDigit(UrlHelper.GenerateRandomUrlSafeString(1)[0]));
         }
     }
 }

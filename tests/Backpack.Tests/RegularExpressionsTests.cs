@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Backpack.Infrastructure;
 using Xunit;
@@ -16,6 +17,8 @@ namespace Backpack.Tests
 
             Match ifElse = RegularExpressions.IfElse.Match("if (a == 1) then (yes) endif\n else (no) endelse");
             Assert.Equal(new[] { "a == 1", "yes", "no" }, new[] { ifElse.Groups[1].Value, ifElse.Groups[2].Value, ifElse.Groups[3].Value });
+            var pairs = RegularExpressions.IfElse.Matches("if (a) then (1) endif else (2) endelse, if (b) then (3) endif else (4) endelse");
+            Assert.Equal(new[] { "2", "4" }, pairs.Select(pair => pair.Groups[3].Value));
             Assert.Equal("big", RegularExpressions.ElseIf.Match("ELSEIF (a > 2) then (big) endelseif").Groups[2].Value);
             Assert.Equal("1", RegularExpressions.EqualTo.Match("a == 1").Groups[2].Value);
             Assert.Equal("b", RegularExpressions.Or.Match("a || b").Groups[2].Value);
