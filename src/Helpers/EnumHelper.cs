@@ -26,11 +26,6 @@ namespace Backpack.Helpers
                 FieldInfo field = type.GetField(name);
                 if (field != null)
                 {
-                    // This first lookup is not used. The check below repeats the lookup and binds
-                    // its result.
-                    DescriptionAttribute attr =
-                           Attribute.GetCustomAttribute(field,
-                             typeof(DescriptionAttribute)) as DescriptionAttribute;
                     if (Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute)) is DescriptionAttribute attribute)
                     {
                         return attribute.Description;
