@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
 namespace Backpack.Helpers
@@ -35,10 +33,9 @@ namespace Backpack.Helpers
         /// <returns>An absolute url location.</returns>
         public static string GetRedirectUrl(string url)
         {
-            HttpWebRequest request = null;
             var uri = new Uri(url);
 
-            request = (HttpWebRequest)WebRequest.Create(uri);
+            var request = (HttpWebRequest)WebRequest.Create(uri);
             request.ContentType = _contentType;
             // Auto-redirect is off so the 301 or 302 itself comes back and its Location header can
             // be read, instead of the target page.
@@ -113,10 +110,9 @@ namespace Backpack.Helpers
 
             var random = new Random(seed);
 
-            char[] nextString = null;
             // Next(length, length) always returns length, so the result has exactly length
             // characters; zero gives an empty string.
-            nextString = new char[random.Next(length, length)];
+            char[] nextString = new char[random.Next(length, length)];
 
             int maxCharSet = nextCharSet.Length - 1;
 
