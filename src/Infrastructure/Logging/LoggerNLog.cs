@@ -51,9 +51,9 @@ namespace Backpack.Infrastructure.Logging
         /// <returns></returns>
         public static LoggerNLog GetLogger(string name)
         {
-            LoggerNLog _logger = new LoggerNLog();
-            _logger._log = NLog.LogManager.GetLogger(name);
-            return _logger;
+            LoggerNLog logger = new LoggerNLog();
+            logger._log = NLog.LogManager.GetLogger(name);
+            return logger;
         }
 
         #region Trace
