@@ -7,7 +7,7 @@ using Backpack.Infrastructure.Logging;
 namespace Backpack.Example
 {
     /// <summary>
-    /// Calls a few of the library's jobs and logs what they give.
+    /// Calls a few of the library's helpers and logs what they give.
     /// </summary>
     public static class Program
     {
