@@ -25,9 +25,7 @@ namespace Backpack.IO
         {
             using (var sr = new StreamReader(filePath, encoding))
             {
-                var content = sr.ReadToEnd();
-                sr.Close();
-                return content;
+                return sr.ReadToEnd();
             }
         }
 
